@@ -5,7 +5,6 @@ using OpenTK.Graphics.OpenGL;
 using OpenTK.Graphics;
 using Bullet;
 using Bullet.gfx;
-using Bullet.console;
 using Bullet.sys;
 
 namespace Calredex

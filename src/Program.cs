@@ -5,11 +5,7 @@ using OpenTK.Graphics.OpenGL;
 using OpenTK.Graphics;
 using Bullet;
 using Bullet.gfx;
-using Bullet.console;
 using Bullet.sys;
-using Bullet.sys.Input;
-using Bullet.Menus;
-using Bullet.Menus.MenuItems;
 
 namespace Calredex
 {

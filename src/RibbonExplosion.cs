@@ -6,7 +6,6 @@ using OpenTK.Graphics.OpenGL;
 using OpenTK.Graphics;
 using Bullet;
 using Bullet.gfx;
-using Bullet.console;
 using Bullet.sys;
 
 
@@ -24,6 +23,8 @@ namespace Calredex
             new Ribbon() { Position = this.Position };
 
             base.Load();
+            // Its ribbons carry the burst from here, each for its own life.
+            Destroy();
         }
 
         class Ribbon : GameObject
@@ -36,7 +37,7 @@ namespace Calredex
             public override void Load()
             {
                 // Start time of this ribbon, captured before the spline is built.
-                offset = Bullet.Time.Total;
+                offset = Time.Total;
                 Spline spline = new Spline();
                 spline.AddPoint(Vector3.Zero);
                  Vector3 next = Calc.RandVector3 * 3;
