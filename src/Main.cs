@@ -64,9 +64,8 @@ namespace Calredex
 
 		void SpawnShip()
 		{
-			// The first call uses up one of the 3 lives, so only two ships are ever spawned in
-			// total.
-			if ((lives -= 1) <= 0)
+			// Each call uses up one of the 3 lives, so three ships are spawned in total.
+			if ((lives -= 1) < 0)
 				return;
 			Ship MainShip = new Ship();
 			MainShip.Position = new Vector3(0, 0, 0);
@@ -200,9 +199,7 @@ namespace Calredex
 								break;
 						}
 						spawnCooldown = spawnInterval;
-						// Tests Time.Total rather than timer, so the end of this stage depends on
-						// the global clock.
-						if (Time.Total > 80 + scrollerTime)
+						if (timer > 80 + scrollerTime)
 							stage++;
 					}
 					break;

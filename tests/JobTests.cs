@@ -125,6 +125,8 @@ namespace Calredex.Tests
 			RunUntil(3.2f);
 			TheShip.ReceiveDamage(1000);
 			new WhaleShip() { Position = new Vector3(10, 5, 0) };
+			RunUntil(6.3f);
+			TheShip.ReceiveDamage(1000);
 			RunUntil(8);
 			Assert.Empty(Find<EnemyProjectile>());
 		}
@@ -143,7 +145,9 @@ namespace Calredex.Tests
 			Assert.Single(Find<Ship>());
 			Assert.Equal(1, Playing("spacegroove.mp3"));
 			TheShip.ReceiveDamage(1000);
-			RunUntil(10);
+			RunUntil(7.2f);
+			TheShip.ReceiveDamage(1000);
+			RunUntil(13);
 			Assert.Empty(Find<Ship>());
 		}
 
