@@ -76,11 +76,11 @@ namespace Calredex
 
 		void Kill()
 		{
-			RibbonExplosion r = new RibbonExplosion();
-			r.Position = Position;
+			RibbonExplosion ribbonExplosion = new RibbonExplosion();
+			ribbonExplosion.Position = Position;
 
-			PointExplosion re = new PointExplosion();
-			re.Position = Position;
+			PointExplosion pointExplosion = new PointExplosion();
+			pointExplosion.Position = Position;
 
 			Audio.PlaySample("explosion1.wav", 20);
 			float rand =  Calc.Rand;

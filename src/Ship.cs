@@ -150,23 +150,23 @@ namespace Calredex
 
 			if (Health <= 0)
 			{
-				RibbonExplosion r = new RibbonExplosion();
-				r.Position = Position;
+				RibbonExplosion explosion1 = new RibbonExplosion();
+				explosion1.Position = Position;
 
-				RibbonExplosion ready = new RibbonExplosion();
-				ready.Position = Position;
+				RibbonExplosion explosion2 = new RibbonExplosion();
+				explosion2.Position = Position;
 
-				RibbonExplosion readyr = new RibbonExplosion();
-				readyr.Position = Position;
+				RibbonExplosion explosion3 = new RibbonExplosion();
+				explosion3.Position = Position;
 
-				RibbonExplosion readyre = new RibbonExplosion();
-				readyre.Position = Position;
+				RibbonExplosion explosion4 = new RibbonExplosion();
+				explosion4.Position = Position;
 
-				RibbonExplosion readyrea = new RibbonExplosion();
-				readyrea.Position = Position;
+				RibbonExplosion explosion5 = new RibbonExplosion();
+				explosion5.Position = Position;
 
-				RibbonExplosion readyread = new RibbonExplosion();
-				readyread.Position = Position;
+				RibbonExplosion explosion6 = new RibbonExplosion();
+				explosion6.Position = Position;
 
 				// Stops the music; Main.SpawnShip restarts it on respawn.
 				Audio.Stop();
