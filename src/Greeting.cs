@@ -59,8 +59,7 @@ namespace Calredex
 		public override void Render()
 		{
 			base.Render();
-			Vector3[] vecs;
-			vecs = new Vector3[4] { new Vector3(0.5f, -0.5f, 0)*s, new Vector3(-0.5f, -0.5f, 0)*s, new Vector3(-0.5f, 0.5f, 0)*s, new Vector3(0.5f, 0.5f, 0)*s};
+			Vector3[] vecs = new Vector3[4] { new Vector3(0.5f, -0.5f, 0)*s, new Vector3(-0.5f, -0.5f, 0)*s, new Vector3(-0.5f, 0.5f, 0)*s, new Vector3(0.5f, 0.5f, 0)*s};
 			greeting.DrawBlended(vecs, Primitives.QuadTexCoords);
 		}
 	}

@@ -155,8 +155,7 @@ namespace Calredex
 					if ((spawnCooldown += Time.Delta) > spawnInterval && timer > 25 + scrollerTime)
 					{
 						spawnCooldown = 0f;
-						SubShip ship;
-						ship = new SubShip();
+						SubShip ship = new SubShip();
 						ship.Position = new Vector3(28, -8, 0);
 						ship = new SubShip();
 						ship.Position = new Vector3(26, -6, 0);

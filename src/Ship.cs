@@ -81,8 +81,7 @@ namespace Calredex
 			{
 				foreach (GameObject go in gos)
 				{
-					Vector3 dVec = go.Position - Position;
-					d = dVec.LengthSquared;
+					d = (go.Position - Position).LengthSquared;
 					// Compares a squared distance, so the threshold of 1 means a pickup radius of
 					// one unit.
 					if (d <= 1)
@@ -180,7 +179,7 @@ namespace Calredex
 		{
 			// Health bar as a fraction of MaxHealth. Above 100 health the fraction passes 1 and
 			// the bar goes off scale.
-			float y = (float)Health / (float)MaxHealth;
+			float y = (float)Health / MaxHealth;
 			int h = Ui.Height;
 			GL.Color3(1 - y, y, 0);
 			GL.Begin(BeginMode.Quads);
