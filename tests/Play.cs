@@ -5,6 +5,7 @@ using OpenTK.Audio.OpenAL;
 using OpenTK.Graphics.OpenGL;
 using Bullet;
 using Bullet.sys;
+using Bullet.ui;
 
 namespace Calredex.Tests
 {
@@ -74,12 +75,12 @@ namespace Calredex.Tests
 		}
 
 		/// <summary>
-		/// The rendered frame's pixel at x, y of the 640 x 480 Ui space, as 0xRRGGBB.
+		/// The rendered frame's pixel at x, y of the Ui space, as 0xRRGGBB.
 		/// </summary>
 		protected int Pixel(float x, float y)
 		{
 			byte[] rgb = new byte[3];
-			GL.ReadPixels((int)(x * Settings.Width / 640), (int)((480 - y) * Settings.Height / 480), 1, 1, PixelFormat.Rgb, PixelType.UnsignedByte, rgb);
+			GL.ReadPixels((int)(x * Settings.Width / Ui.Width), (int)((Ui.Height - y) * Settings.Height / Ui.Height), 1, 1, PixelFormat.Rgb, PixelType.UnsignedByte, rgb);
 			return rgb[0] << 16 | rgb[1] << 8 | rgb[2];
 		}
 

@@ -4,11 +4,12 @@ using OpenTK;
 using OpenTK.Input;
 using Bullet;
 using Bullet.sys;
+using Bullet.ui;
 using Xunit;
 
 namespace Calredex.Tests
 {
-	public class JobTests : Play
+	public class GameTests : Play
 	{
 
 		[Fact]
@@ -110,8 +111,8 @@ namespace Calredex.Tests
 			Assert.Empty(Find<EnemyProjectile>());
 			Assert.Equal(96, HealthOf(TheShip));
 			game.Render();
-			Assert.Equal(0x0af500, Pixel(7, 480 * 0.04f + 3));
-			Assert.NotEqual(0x0af500, Pixel(7, 480 * 0.04f - 3));
+			Assert.Equal(0x0af500, Pixel(7, Ui.Height * 0.04f + 3));
+			Assert.NotEqual(0x0af500, Pixel(7, Ui.Height * 0.04f - 3));
 		}
 
 		[Fact]
